@@ -28,10 +28,7 @@ public static class LoadFileManager
         {
             try
             {
-                // Splits only on the platform newline (CRLF on Windows), so a file saved with bare
-                // LF lines reads as one line and every setting after the first lands in its first
-                // value.
-                string[] lines = File.ReadAllText(FilePath).Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                string[] lines = File.ReadAllText(FilePath).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (var line in lines)
                 {
                     // Limit of 2 keeps any further '=' inside the value; lines without '=' are
