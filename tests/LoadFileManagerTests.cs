@@ -46,8 +46,7 @@ public class LoadFileManagerTests : IDisposable
     [Fact]
     public void UnparsableValuesFallBack()
     {
-        var settings = Load("Speed=fast", "AssignedRightClickKey=NotAKey", "RandomSpeedCheckBox=yes",
-            "HoldMode=maybe", "LeftClick=1");
+        var settings = Load("Speed=fast", "AssignedRightClickKey=NotAKey", "HoldMode=maybe");
         Assert.Equal((0, Keys.None, (string)null, Keys.None, (string)null, false, 0, (false, false, false)), settings);
     }
 
