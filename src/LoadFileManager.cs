@@ -18,7 +18,7 @@ public static class LoadFileManager
         string savedRClickButton = null;
         // HoldMode defaults to true when the file or key is absent, but an unparsable saved value
         // turns it false.
-        bool holdModeButtons = true;
+        bool holdMode = true;
         bool savedRandomSpeed = false;
         int savedRandomSpeedMax = 0;
         bool LeftClick = false;
@@ -68,7 +68,7 @@ public static class LoadFileManager
                                 savedRandomSpeedMax = int.TryParse(value, out int randomSpeedMax) ? randomSpeedMax : 0;
                                 break;
                             case "HoldMode":
-                                holdModeButtons = bool.TryParse(value, out bool holdModeBool) && holdModeBool;
+                                holdMode = bool.TryParse(value, out bool holdModeBool) && holdModeBool;
                                 break;
                             case "LeftClick":
                                 LeftClick = bool.TryParse(value, out bool LeftClickBool) && LeftClickBool;
@@ -86,6 +86,6 @@ public static class LoadFileManager
             }
         }
 
-        return (savedSpeed, savedLClickKey, savedLClickButton, savedRClickKey, savedRClickButton, savedRandomSpeed, savedRandomSpeedMax, (holdModeButtons, LeftClick, RightClick));
+        return (savedSpeed, savedLClickKey, savedLClickButton, savedRClickKey, savedRClickButton, savedRandomSpeed, savedRandomSpeedMax, (holdMode, LeftClick, RightClick));
     }
 }
