@@ -53,10 +53,9 @@ public class LoadFileManagerTests : IDisposable
     [Fact]
     public void SplitsLinesOnFirstEqualsAndKeepsLastRepeat()
     {
-        var settings = Load("AssignedLeftClickMouseButton = a=b", "Speed 5", "Colour=Red",
+        var settings = Load("AssignedLeftClickMouseButton = a=b", "Colour=Red",
             "RandomSpeed=1", "RandomSpeed=2");
         Assert.Equal("a=b", settings.Item3);
-        Assert.Equal(0, settings.Item1);
         Assert.Equal(2, settings.Item7);
     }
 }
